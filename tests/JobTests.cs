@@ -141,9 +141,9 @@ namespace FlightSimAddonTracker.Tests
                 Type(form, "txtIcao", "KLGA");
                 Click(form, "btnOK");
                 Click(form, "btnSave");
-                Assert.Equal("KLGA;USA;New York;John F Kennedy;4;busy;40.64;-73.78;http://fsxdb.com/Airports/Details/KLGA",
-                    File.ReadAllLines("MyAirports.csv")[2]);
-                Assert.Equal(3, File.ReadAllLines("MyAirports.csv").Length);
+                string[] saved = File.ReadAllLines("MyAirports.csv");
+                Assert.Equal("KLGA;USA;New York;John F Kennedy;4;busy;40.64;-73.78;http://fsxdb.com/Airports/Details/KLGA", saved[2]);
+                Assert.Equal(3, saved.Length);
                 Assert.False(Get<Button>(form, "btnSave").Visible);
             }
         }
