@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 
@@ -546,18 +547,18 @@ namespace FlightSimAddonTracker
             foreach (AirportListViewItem a in AirportList)
             {
                 explinebldr = new StringBuilder();
-                explinebldr.Append(a.ICAO + ";");
-                explinebldr.Append(a.Country + ";");
-                explinebldr.Append(a.City + ";");
-                explinebldr.Append(a.Name + ";");
-                explinebldr.Append(a.Rating + ";");
-                explinebldr.Append(a.Comment + ";");
-                explinebldr.Append(a.Latitude + ";");
-                explinebldr.Append(a.Longitude + ";");
+                explinebldr.Append(CsvField(a.ICAO) + ";");
+                explinebldr.Append(CsvField(a.Country) + ";");
+                explinebldr.Append(CsvField(a.City) + ";");
+                explinebldr.Append(CsvField(a.Name) + ";");
+                explinebldr.Append(CsvField(a.Rating) + ";");
+                explinebldr.Append(CsvField(a.Comment) + ";");
+                explinebldr.Append(CsvField(a.Latitude) + ";");
+                explinebldr.Append(CsvField(a.Longitude) + ";");
                 // The database link is always rebuilt from the current ICAO code, so a code edited
                 // in the form is reflected here.
                 a.FSX_DB_Link = FSX_DB_Baselink + a.ICAO;
-                explinebldr.Append(a.FSX_DB_Link + "\n");
+                explinebldr.Append(CsvField(a.FSX_DB_Link) + "\n");
 
                 expbldr.Append(explinebldr);
             }
@@ -573,6 +574,15 @@ namespace FlightSimAddonTracker
             // failure keeps it set.
             dataUnsaved = false;
             SetGui(GuiScenario.startUp);
+        }
+
+        /// <summary>
+        /// A ';' or line break inside a value would shift the fields when the file is read back,
+        /// so it is written as ',' or ' '.
+        /// </summary>
+        private static string CsvField(string value)
+        {
+            return value.Replace(';', ',').Replace('\r', ' ').Replace('\n', ' ');
         }
 
         private void btnMakeKml_Click(object sender, EventArgs e)
@@ -606,22 +616,22 @@ namespace FlightSimAddonTracker
 
                 // The first folder is opened from entry 0. The empty-list check above guarantees
                 // that entry exists.
-                expline.Append(expbldr + folder1 + AirportList[0].Country + folder2);
+                expline.Append(expbldr + folder1 + SecurityElement.Escape(AirportList[0].Country) + folder2);
 
                 for (int n = 0; n < AirportList.Count; n++)
                 {
                     if (n > 0 &&
                         AirportList[n].Country != AirportList[n - 1].Country)
-                    { expline.Append(kml7 + folder1 + AirportList[n].Country + folder2); }
+                    { expline.Append(kml7 + folder1 + SecurityElement.Escape(AirportList[n].Country) + folder2); }
 
-                    expline.Append(kml1 + AirportList[n].ICAO + " - " + AirportList[n].City + " - " + AirportList[n].Name);
-                    expline.Append(kml2 + "Rating: " + AirportList[n].Rating);
+                    expline.Append(kml1 + SecurityElement.Escape(AirportList[n].ICAO + " - " + AirportList[n].City + " - " + AirportList[n].Name));
+                    expline.Append(kml2 + "Rating: " + SecurityElement.Escape(AirportList[n].Rating));
                     // FSX_DB_Link is only filled when the list is loaded or saved.
-                    string kml9 = "<a href=\"" + AirportList[n].FSX_DB_Link + "\">Link to fsxdb.com: " + AirportList[n].ICAO + "</a>";
+                    string kml9 = "<a href=\"" + SecurityElement.Escape(AirportList[n].FSX_DB_Link) + "\">Link to fsxdb.com: " + SecurityElement.Escape(AirportList[n].ICAO) + "</a>";
                     expline.Append(kml3 + kml9 + kml4);
-                    expline.Append("\n\n" + AirportList[n].Comment);
+                    expline.Append("\n\n" + SecurityElement.Escape(AirportList[n].Comment));
                     // KML point coordinates are written as longitude first, then latitude.
-                    expline.Append(kml5 + AirportList[n].Longitude + "," + AirportList[n].Latitude);
+                    expline.Append(kml5 + SecurityElement.Escape(AirportList[n].Longitude + "," + AirportList[n].Latitude));
                     expline.Append(kml6 + "\n");
                 }
                 expline.Append(kml7 + kml8);
@@ -672,10 +682,9 @@ namespace FlightSimAddonTracker
             {
                 DialogResult result = MessageBox.Show("Would you like to save the changes?", "Data was modified...", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
-                // After Yes, the method goes on to exit without checking whether the save
-                // succeeded.
+                // After Yes, a failed save leaves dataUnsaved set, and the program stays open.
                 if (result == System.Windows.Forms.DialogResult.Yes)
-                { SaveData(); }
+                { SaveData(); if (dataUnsaved == true) { return; } }
 
                 if (result == System.Windows.Forms.DialogResult.Cancel)
                 { return; }

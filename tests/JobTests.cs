@@ -139,10 +139,11 @@ namespace FlightSimAddonTracker.Tests
                 SelectRow(form, 2);
                 Click(form, "btnEdit");
                 Type(form, "txtIcao", "KLGA");
+                Type(form, "txtComment", "busy; loud");
                 Click(form, "btnOK");
                 Click(form, "btnSave");
                 string[] saved = File.ReadAllLines("MyAirports.csv");
-                Assert.Equal("KLGA;USA;New York;John F Kennedy;4;busy;40.64;-73.78;http://fsxdb.com/Airports/Details/KLGA", saved[2]);
+                Assert.Equal("KLGA;USA;New York;John F Kennedy;4;busy, loud;40.64;-73.78;http://fsxdb.com/Airports/Details/KLGA", saved[2]);
                 Assert.Equal(3, saved.Length);
                 Assert.False(Get<Button>(form, "btnSave").Visible);
             }
@@ -153,10 +154,12 @@ namespace FlightSimAddonTracker.Tests
         {
             string kml = Application.StartupPath + "\\" + "MyAirports.kml";
             File.Delete(kml);
-            using (Form1 form = Open(ThreeAirports))
+            using (Form1 form = Open(new[] { ThreeAirports[0], ThreeAirports[1], ThreeAirports[2].Replace(";good;", ";good & <quiet>;") }))
             {
                 Answering(() => Click(form, "btnMakeKml"), "No");
                 string text = File.ReadAllText(kml);
+                new System.Xml.XmlDocument().LoadXml(text);
+                Assert.Contains("good &amp; &lt;quiet&gt;", text);
                 Assert.Equal(2, text.Split(new[] { "<Folder>" }, System.StringSplitOptions.None).Length - 1);
                 Assert.Contains("<name>Germany</name>", text);
                 Assert.Contains("<name>EDDF - Frankfurt - Frankfurt Main</name>", text);
@@ -177,6 +180,12 @@ namespace FlightSimAddonTracker.Tests
                 SelectRow(form, 1);
                 Answering(() => Click(form, "btnRemove"), "Yes");
                 Assert.Contains("Would you like to save the changes?", Answering(() => Click(form, "btnExit"), "Cancel")[0]);
+                Assert.True(form.Visible);
+                File.Delete("MyAirports.csv");
+                Directory.CreateDirectory("MyAirports.csv");
+                string failed = Answering(() => Click(form, "btnExit"), "Yes", "OK")[1];
+                Directory.Delete("MyAirports.csv");
+                Assert.Contains("Cannot write to", failed);
                 Assert.True(form.Visible);
                 Answering(() => Click(form, "btnExit"), "Yes");
                 Assert.Equal(2, File.ReadAllLines("MyAirports.csv").Length);
