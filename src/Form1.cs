@@ -306,10 +306,10 @@ namespace FlightSimAddonTracker
             string LatLongHeader = "maps.google.com/?q=";
             int n;
 
-            string temp;
-            string[] result;
+            string title;
+            string[] titleParts;
             string errorMessage;
-            string temp2;
+            string coordinates;
             string[] latLong;
 
             while (true)
@@ -323,27 +323,27 @@ namespace FlightSimAddonTracker
                 // is ignored.
                 if (n > 0)
                 {
-                    temp = line.Substring(n + TitleHeader.Length);
-                    temp = temp.Trim();
+                    title = line.Substring(n + TitleHeader.Length);
+                    title = title.Trim();
                     // Removes the last 8 characters of the trimmed remainder of the line.
-                    temp = temp.Substring(0, temp.Length - 8);
+                    title = title.Substring(0, title.Length - 8);
 
                     // For example, "ABCD - Name - City, Region, Country" splits into 5 parts:
                     // ICAO, Name, City, Region and Country. The Region is appended to City because
                     // there are more than 4 parts. With 3 parts, City and Country both come from
                     // the third part. With fewer than 3 parts the index fails and the catch block
                     // runs.
-                    result = temp.Split(new string[] { " - ", "," }, StringSplitOptions.None);
+                    titleParts = title.Split(new string[] { " - ", "," }, StringSplitOptions.None);
 
                     try
                     {
-                        resultItem.ICAO = result[0].Trim();
-                        resultItem.Name = result[1].Trim();
-                        resultItem.City = result[2].Trim();
-                        if (result.Length > 4) { resultItem.City += (", " + result[3].Trim()); }
+                        resultItem.ICAO = titleParts[0].Trim();
+                        resultItem.Name = titleParts[1].Trim();
+                        resultItem.City = titleParts[2].Trim();
+                        if (titleParts.Length > 4) { resultItem.City += (", " + titleParts[3].Trim()); }
                         // Country is always taken from the last part, however many parts there
                         // are.
-                        resultItem.Country = result[result.Length - 1].Trim();
+                        resultItem.Country = titleParts[titleParts.Length - 1].Trim();
                     }
                     catch
                     {
@@ -356,12 +356,12 @@ namespace FlightSimAddonTracker
                 n = line.IndexOf(LatLongHeader);
                 if (n > 0)
                 {
-                    temp2 = line.Substring(n + LatLongHeader.Length);
+                    coordinates = line.Substring(n + LatLongHeader.Length);
                     // The coordinates are the text between the link header and "&z=15", written as
                     // "latitude,longitude".
-                    n = temp2.IndexOf("&z=15");
-                    temp2 = temp2.Substring(0, n);
-                    latLong = temp2.Split(',');
+                    n = coordinates.IndexOf("&z=15");
+                    coordinates = coordinates.Substring(0, n);
+                    latLong = coordinates.Split(',');
 
                     resultItem.Latitude = latLong[0];
                     resultItem.Longitude = latLong[1];
